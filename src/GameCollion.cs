@@ -86,6 +86,7 @@ public class GameCollion : MonoBehaviour
         button_Animation = canvas.Find("MainPanel/Right").GetComponent<Animation>();
         button_REC = mainPanle.Find("Right/btn_REC").GetComponent<Image>();
         button_Language = mainPanle.Find("Right/btn_Language").GetComponent<Image>();
+        button_Lock = mainPanle.Find("Right/btn_Lock").GetComponent<Image>();
         timeText = mainPanle.Find("Buttom/Text").GetComponent<Text>();
         Logo = canvas.Find("Logo");
         arCamera = GameObject.Find("ARCamera").transform;//取得AR相机对象
