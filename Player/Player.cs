@@ -121,12 +121,12 @@ public class Player
         if (button != null)
         {
             if (button.enabled && button.interactable) button.onClick.Invoke();
-            else log.WriteLine("not interactable: " + path);
+            else log.WriteLine("not clickable: " + path);
         }
         else if (toggle != null)
         {
             if (toggle.enabled && toggle.interactable) toggle.isOn = !toggle.isOn;
-            else log.WriteLine("not interactable: " + path);
+            else log.WriteLine("not clickable: " + path);
         }
         else
         {
@@ -191,27 +191,30 @@ public class Player
     void Show()
     {
         log.WriteLine("scene " + Application.loadedLevelName + " (" + Screen.orientation + ")");
-        foreach (GameObject go in Engine.Live().Where(g => g.activeInHierarchy))
+        foreach (GameObject root in Engine.Live().Where(g => g.transform.parent == null)) Show(root.transform, root.name);
+    }
+
+    void Show(Transform transform, string path)
+    {
+        GameObject go = transform.gameObject;
+        if (!go.activeSelf) return;
+        string parts = string.Join("; ", new[]
         {
-            string path = go.name;
-            for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
-            string parts = string.Join("; ", new[]
-            {
-                Describe(go.GetComponent<Text>(), c => "Text \"" + c.text + "\""),
-                Describe(go.GetComponent<Image>(), c => "Image " + (c.sprite == null ? "-" : c.sprite.name)),
-                Describe(go.GetComponent<RawImage>(), c => "RawImage " + (c.texture == null ? "-" : c.texture.name)),
-                Describe(go.GetComponent<InputField>(), c => "InputField \"" + c.text + "\""),
-                Describe(go.GetComponent<Slider>(), c => "Slider " + c.value.ToString("0.##")),
-                Describe(go.GetComponent<Toggle>(), c => "Toggle " + (c.isOn ? "on" : "off")),
-                Describe(go.GetComponent<Button>(), c => "Button" + (c.enabled ? "" : " disabled") + (c.interactable ? "" : " not interactable")
-                    + (EventSystem.current != null && EventSystem.current.currentSelectedGameObject == go ? " selected" : "")),
-                Describe(go.GetComponent<AudioSource>(), c => "AudioSource " + (c.clip == null ? "-" : c.clip.name + (c.isPlaying ? " playing" : ""))),
-                Describe(go.GetComponent<Animation>(), c => "Animation " + (c.currentClip ?? "-")),
-                go.transform.localScale.ToString() == Vector3.one.ToString() ? null : "scale " + go.transform.localScale,
-                go.transform.rotation.ToString() == "(0, 0, 0, 1)" ? null : "rotation " + go.transform.rotation,
-            }.Where(p => p != null));
-            log.WriteLine(parts.Length == 0 ? path : path + ": " + parts);
-        }
+            Describe(go.GetComponent<Text>(), c => "Text \"" + c.text + "\""),
+            Describe(go.GetComponent<Image>(), c => "Image " + (c.sprite == null ? "-" : c.sprite.name)),
+            Describe(go.GetComponent<RawImage>(), c => "RawImage " + (c.texture == null ? "-" : c.texture.name)),
+            Describe(go.GetComponent<InputField>(), c => "InputField \"" + c.text + "\""),
+            Describe(go.GetComponent<Slider>(), c => "Slider " + c.value.ToString("0.##")),
+            Describe(go.GetComponent<Toggle>(), c => "Toggle " + (c.isOn ? "on" : "off")),
+            Describe(go.GetComponent<Button>(), c => "Button" + (c.enabled ? "" : " disabled") + (c.interactable ? "" : " not interactable")
+                + (EventSystem.current != null && EventSystem.current.currentSelectedGameObject == go ? " selected" : "")),
+            Describe(go.GetComponent<AudioSource>(), c => "AudioSource " + (c.clip == null ? "-" : c.clip.name + (c.isPlaying ? " playing" : "")) + " volume " + c.volume.ToString("0.##")),
+            Describe(go.GetComponent<Animation>(), c => "Animation " + (c.currentClip ?? "-")),
+            go.transform.localScale.ToString() == Vector3.one.ToString() ? null : "scale " + go.transform.localScale,
+            go.transform.rotation.ToString() == "(0, 0, 0, 1)" ? null : "rotation " + go.transform.rotation,
+        }.Where(p => p != null));
+        log.WriteLine(parts.Length == 0 ? path : path + ": " + parts);
+        for (int i = 0; i < transform.childCount; i++) Show(transform.GetChild(i), path + "/" + transform.GetChild(i).name);
     }
 
     static string Describe<T>(T component, Func<T, string> text) where T : class { return component == null ? null : text(component); }

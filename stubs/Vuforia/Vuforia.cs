@@ -14,21 +14,20 @@ namespace Vuforia
         public enum FocusMode { FOCUS_MODE_TRIGGERAUTO, FOCUS_MODE_CONTINUOUSAUTO }
 
         static CameraDevice instance = new CameraDevice();
-        bool inited, started;
+        bool inited;
         CameraDirection direction = CameraDirection.CAMERA_DEFAULT;
 
         public static CameraDevice Instance { get { return instance; } }
         internal static void Reset() { instance = new CameraDevice(); }
 
         public bool Init(CameraDirection cameraDirection) { inited = true; direction = cameraDirection; return true; }
-        public bool Deinit() { inited = started = false; return true; }
-        public bool Stop() { started = false; return true; }
+        public bool Deinit() { inited = false; return true; }
+        public bool Stop() { return true; }
 
         /// <summary>Succeeds only after Init.</summary>
         public bool Start()
         {
             if (!inited) return false;
-            started = true;
             Debug.Log("Camera: " + direction + " started");
             return true;
         }
