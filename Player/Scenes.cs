@@ -227,6 +227,7 @@ static class Scenes
             GameObject video = Obj("VideoTarget");
             video.AddComponent<VideoPlaybackBehaviour>();
             video.AddComponent<Collider>().screenRect = VideoRect;
+            Obj("VideoPlaybackUI").AddComponent<VideoPlaybackUIEventHandler>();
             Obj("PlayVideo").AddComponent<PlayVideo>();
             Obj("InputController").AddComponent<InputController>();
         }
