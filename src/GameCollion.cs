@@ -347,6 +347,7 @@ public class GameCollion : MonoBehaviour
             isRecCanStop = false;
             button_REC.sprite = beginorstopImages[1];
             ShareREC.StartRecorder();
+            StartCoroutine(RECmaxTime());
         }
         else
         {
