@@ -30,8 +30,10 @@ public class Player
         Scenes.Register();
     }
 
+    /// <summary>Without a stored code, a start at a scene behind the code check opens the check instead.</summary>
     public void Start(string firstScene)
     {
+        if (Scenes.BehindCodeCheck(firstScene) && !PlayerPrefs.HasKey("thisAPPCode")) firstScene = GameV.yanzheng_Scene;
         Engine.LoadScene(firstScene);
         Frame(null);
     }

@@ -10,7 +10,7 @@ using Vuforia;
 /// The scenes the scripts load, each built as its scene file would load: only the objects the
 /// scripts look up or are wired to, with blank placeholder sprites, clips and textures.
 /// </summary>
-static class Scenes
+public static class Scenes
 {
     static readonly Dictionary<string, string[]> cards = new Dictionary<string, string[]>
     {
@@ -56,6 +56,12 @@ static class Scenes
         Engine.RegisterScene(GameV.xiangce_Scene, AlbumScene);
         Engine.RegisterScene(GameV.show_Scene, ShowingScene);
         foreach (string scene in cards.Keys) Engine.RegisterScene(scene, () => ArScene(scene));
+    }
+
+    /// <summary>The AR scenes, LoadingScene and the album lie behind the code check of YanZhengScene.</summary>
+    public static bool BehindCodeCheck(string scene)
+    {
+        return cards.ContainsKey(scene) || scene == GameV.load_Scene || scene == GameV.xiangce_Scene;
     }
 
     static void Clip(string name) { Engine.RegisterResource(name, new AudioClip(name, 2f)); }

@@ -7,7 +7,8 @@ using Xunit;
 
 /// <summary>
 /// The program as a user runs it, through Player's commands, with a fresh data folder. The app is
-/// first opened at StartScene, which writes the first-start settings, then at the given scene.
+/// first opened at StartScene, which writes the first-start settings; for the AR scenes and the
+/// album the card code is entered there; then the app is opened at the given scene.
 /// </summary>
 sealed class Game : IDisposable
 {
@@ -21,6 +22,7 @@ sealed class Game : IDisposable
     {
         Open("StartScene");
         Run(atStart);
+        if (Scenes.BehindCodeCheck(scene)) Run("click Canvas/AR", "type Canvas/InputField 010", "click Canvas/OK");
         if (scene != "StartScene") Open(scene);
     }
 

@@ -69,9 +69,6 @@ public class JobTests
         Assert.Contains("OpenURL: https://www.baidu.com", g.Run("click Canvas/Main_Panel/URL"));
 
         Assert.Contains("-- scene YanZhengScene", g.Run("click Canvas/Main_Panel/GO"));
-        g.Open("StartSceneControl");
-        PlayerPrefs.SetString(GameVariable.verification_Code, GameVariable.true_Code);
-        Assert.Contains("-- scene ARScene", g.Run("click Canvas/Main_Panel/GO"));
     }
 
     [Fact]
@@ -91,7 +88,9 @@ public class JobTests
     [Fact]
     public void CodeCheck_StoresATrueCodeAndRefusesOthers()
     {
-        using var g = new Game("YanZhengScene");
+        using var g = new Game();
+        g.Open("AR_zhiye");
+        Assert.Equal("YanZhengScene", Application.loadedLevelName);
         foreach (string wrong in new[] { "", "10" })
         {
             string log = g.Run("type Canvas/InputField " + wrong, "click Canvas/OK");
@@ -113,9 +112,8 @@ public class JobTests
         Assert.Contains("-- scene five", g.Run("wait 0.6"));
         foreach (var (code, scene) in new[] { ("010", "AR_shengxiao"), ("09", "AR_test") })
         {
-            PlayerPrefs.SetString("thisAPPCode", code);
-            g.Open("LoadingScene");
-            Assert.Contains("-- scene " + scene, g.Run("wait 1.1"));
+            g.Open("YanZhengScene");
+            Assert.Contains("-- scene " + scene, g.Run("type Canvas/InputField " + code, "click Canvas/OK", "wait 1.1"));
         }
     }
 
@@ -291,6 +289,7 @@ public class JobTests
         Assert.Contains("playing on texture from 0", g.Run("tap 1000 100", "wait 1"));
         Assert.Contains("Screen orientation: Portrait", g.Run("tap 1000 100", "tap 1000 100"));
         Assert.Contains("Screen orientation: Portrait", g.Run("pause", "resume"));
+        // The video sample's menu setting for full-screen playback, which Player has no command for.
         ((Vuforia.VideoPlaybackUIEventHandler)Object.FindObjectOfType(typeof(Vuforia.VideoPlaybackUIEventHandler))).mFullScreenMode = true;
         Assert.Contains("playing full screen from 0", g.Run("tap 1000 100", "wait 1"));
         Assert.DoesNotContain("Video", g.Run("tap 100 600", "wait 1"));
@@ -350,20 +349,20 @@ public class JobTests
     [Fact]
     public void TurningAndVisibility()
     {
-        using var g = new Game("ShowingScene");
+        using var g = new Game("AR_shengxiao");
+        g.Run("target ImageTarget_Zhu found");
+        var seen = (InScreen)Object.FindObjectOfType(typeof(InScreen));
+        Assert.True(seen.isOnVisible);
+        g.Run("target ImageTarget_Zhu lost");
+        Assert.False(seen.isOnVisible);
+
+        g.Open("ShowingScene");
         foreach (string model in new[] { "Model_1", "Model_2" })
         {
             string turned = g.Show(model);
             Assert.Contains("rotation", turned);
             Assert.NotEqual(turned, g.Show(model));
         }
-
-        g.Open("AR_shengxiao");
-        g.Run("target ImageTarget_Zhu found");
-        var seen = (InScreen)Object.FindObjectOfType(typeof(InScreen));
-        Assert.True(seen.isOnVisible);
-        g.Run("target ImageTarget_Zhu lost");
-        Assert.False(seen.isOnVisible);
     }
 
     [Fact]

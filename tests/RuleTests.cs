@@ -9,7 +9,7 @@ public class RuleTests
     [Fact]
     public void Escape_QuitsOnlyWhenPressedTwiceWithinTheWindow()
     {
-        using var g = new Game();
+        using var g = new Game("AR_shengxiao");
         foreach (string scene in new[] { "StartScene", "StartSceneControl", "AR_shengxiao", "xiangceScene" })
         {
             g.Open(scene);
@@ -46,7 +46,7 @@ public class RuleTests
     {
         using var g = new Game("AR_jieri", TenMinutes);
         g.Run("wait 60", "click " + Right + "/btn_Album", "click Canvas/Panel/Top/btn_Back", "wait 1.2");
-        Assert.Equal("AR_test", Application.loadedLevelName);
+        Assert.Equal("AR_shengxiao", Application.loadedLevelName);
         Assert.Contains("Text \"8:5", g.Show("Canvas/MainPanel/Buttom/Text"));
         g.Open("AR_jieri");
         Assert.Contains("Text \"10:0\"", g.Show("Canvas/MainPanel/Buttom/Text"));
