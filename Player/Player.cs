@@ -97,13 +97,9 @@ public class Player
     /// <summary>The object at a path from the scene root (the first of equal names), active or not.</summary>
     static GameObject Find(string path)
     {
-        string[] parts = path.Split('/');
-        foreach (GameObject root in Engine.Live().Where(g => g.transform.parent == null && g.name == parts[0]))
-        {
-            Transform t = parts.Length == 1 ? root.transform : root.transform.Find(string.Join("/", parts.Skip(1)));
-            if (t != null) return t.gameObject;
-        }
-        throw new ArgumentException("no object at " + path);
+        GameObject found = Engine.AtPath(path, false);
+        if (found == null) throw new ArgumentException("no object at " + path);
+        return found;
     }
 
     static T At<T>(string path)

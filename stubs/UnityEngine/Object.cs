@@ -94,16 +94,7 @@ namespace UnityEngine
         /// <summary>An active object by name, or by path from a root when the name holds '/'.</summary>
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                string[] parts = name.Split('/');
-                foreach (GameObject root in Engine.Live().Where(g => g.transform.parent == null && g.name == parts[0]))
-                {
-                    Transform t = root.transform.Find(string.Join("/", parts.Skip(1)));
-                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                }
-                return null;
-            }
+            if (name.Contains("/")) return Engine.AtPath(name, true);
             return Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
 
