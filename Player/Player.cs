@@ -30,10 +30,12 @@ public class Player
         Scenes.Register();
     }
 
-    /// <summary>Without a stored code, a start at a scene behind the code check opens the check instead.</summary>
+    /// <summary>Without a stored code, a start at a scene behind the code check opens the check instead;
+    /// ARScene also opens with the code that StartSceneControl.GO checks.</summary>
     public void Start(string firstScene)
     {
-        if (Scenes.BehindCodeCheck(firstScene) && !PlayerPrefs.HasKey("thisAPPCode")) firstScene = GameV.yanzheng_Scene;
+        bool goCode = firstScene == GameVariable.ar_Level && PlayerPrefs.GetString(GameVariable.verification_Code) == GameVariable.true_Code;
+        if (Scenes.BehindCodeCheck(firstScene) && !PlayerPrefs.HasKey("thisAPPCode") && !goCode) firstScene = GameV.yanzheng_Scene;
         Engine.LoadScene(firstScene);
         Frame(null);
     }

@@ -3,7 +3,9 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Code check: a code that is one of GameV's true codes is stored as "thisAPPCode", which picks
-/// the AR scene, and the loading scene opens; any other text shows the error text.
+/// the AR scene, and the loading scene opens; GameVariable's true code is stored under its
+/// verification code, which StartSceneControl.GO reads, and the AR level opens; any other text
+/// shows the error text.
 /// </summary>
 public class YanZhengSceneC : MonoBehaviour
 {
@@ -23,6 +25,12 @@ public class YanZhengSceneC : MonoBehaviour
                 Application.LoadLevel(GameV.load_Scene);
                 return;
             }
+        }
+        if (codeInput.text == GameVariable.true_Code)
+        {
+            PlayerPrefs.SetString(GameVariable.verification_Code, GameVariable.true_Code);
+            Application.LoadLevel(GameVariable.ar_Level);
+            return;
         }
         errorText.text = "验证码错误，请重新输入";
     }

@@ -69,6 +69,9 @@ public class JobTests
         Assert.Contains("OpenURL: https://www.baidu.com", g.Run("click Canvas/Main_Panel/URL"));
 
         Assert.Contains("-- scene YanZhengScene", g.Run("click Canvas/Main_Panel/GO"));
+        Assert.Contains("-- scene ARScene", g.Run("type Canvas/InputField 05", "click Canvas/OK"));
+        g.Open("StartSceneControl");
+        Assert.Contains("-- scene ARScene", g.Run("click Canvas/Main_Panel/GO"));
     }
 
     [Fact]
@@ -98,6 +101,12 @@ public class JobTests
             Assert.Contains("验证码错误", g.Show("Canvas/ErrorText"));
             Assert.False(PlayerPrefs.HasKey("thisAPPCode"));
         }
+        Assert.Contains("-- scene ARScene", g.Run("type Canvas/InputField 05", "click Canvas/OK"));
+        Assert.Equal("05", PlayerPrefs.GetString("yanzhengma"));
+        g.Open("ARScene");
+        Assert.Equal("ARScene", Application.loadedLevelName);
+        g.Open("AR_zhiye");
+        Assert.Equal("YanZhengScene", Application.loadedLevelName);
         Assert.Contains("-- scene LoadingScene", g.Run("type Canvas/InputField 010", "click Canvas/OK"));
         Assert.Equal("010", PlayerPrefs.GetString("thisAPPCode"));
     }
