@@ -51,7 +51,7 @@ public class Player
             switch (words[0])
             {
                 case "click": Frame(() => Click(rest)); break;
-                case "key": Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest)); Frame(null); break;
+                case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), words.Length > 2 ? Number(words, 2) : 0); break;
                 case "tap": Tap(Number(words, 1), Number(words, 2)); break;
                 case "drag": Drag(Number(words, 1), Number(words, 2), Number(words, 3), Number(words, 4)); break;
                 case "pinch": Pinch(Number(words, 1), Number(words, 2)); break;
@@ -87,6 +87,19 @@ public class Player
         {
             ended = true;
             log.WriteLine("-- quit");
+        }
+    }
+
+    /// <summary>The key is down for one frame, then held for the given seconds.</summary>
+    void Key(KeyCode key, float seconds)
+    {
+        double end = Time.time + seconds - 1e-4;
+        Engine.PressKey(key);
+        Frame(null);
+        while (Time.time < end && !ended)
+        {
+            Engine.PressKey(key, false);
+            Frame(null);
         }
     }
 

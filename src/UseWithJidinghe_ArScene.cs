@@ -26,7 +26,7 @@ public class UseWithJidinghe_ArScene : MonoBehaviour
             target = GameCollion.gc.nowModel.transform;
         }
 
-        if (Input.GetKey(KeyCode.Menu))
+        if (Input.GetKeyDown(KeyCode.Menu))
         {
             GameCollion.gc.PickOrPop();
         }

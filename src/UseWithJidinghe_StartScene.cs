@@ -52,8 +52,8 @@ public class UseWithJidinghe_StartScene : MonoBehaviour {
         }
 
         // Setting index 2 stands for the sound slider, which is re-selected every frame while it
-        // has focus. The moves into index 2 below never enable settingButtons[2].
-        if (numforSetting==2)
+        // has focus in the settings. The moves into index 2 below never enable settingButtons[2].
+        if (nowisSetting && numforSetting==2)
         {
             soundSlider.interactable = true;
             soundSlider.Select();
@@ -174,10 +174,10 @@ public class UseWithJidinghe_StartScene : MonoBehaviour {
         }
 
         //在场景和设置之间切换
-        if (Input.GetKey(KeyCode.JoystickButton0))
+        if (Input.GetKeyDown(KeyCode.JoystickButton0))
         {
-            // GetKey is used here, so this runs on every frame that confirm is held. Confirming
-            // the last start button enters the settings and disables that button.
+            // This runs once per press of confirm. Confirming the last start button enters the
+            // settings and disables that button.
             if (!nowisSetting)
             {
                 startSceneButtons[numforStartScene].Select();

@@ -263,7 +263,7 @@ public class JobTests
         g.Run("target ImageTarget_Zhu found", "key UpArrow", "key LeftArrow");
         Assert.Contains("scale (1.05", g.Show("ImageTargets/ImageTarget_Zhu"));
         Assert.Contains("rotation", g.Show("ImageTargets/ImageTarget_Zhu"));
-        g.Run("key Menu", "key DownArrow");
+        g.Run("key Menu 0.25", "key DownArrow");
         Assert.Contains("selected", g.Show(Right + "/btn_Language"));
         Assert.Contains("not interactable", g.Show(Right + "/btn_REC"));
         g.Run("key JoystickButton0");
@@ -279,13 +279,15 @@ public class JobTests
         Assert.Contains("selected", g.Show("Canvas/Back"));
 
         g.Open("StartScene");
-        g.Run("key UpArrow", "key JoystickButton0");
+        g.Run("key UpArrow", "key JoystickButton0 0.2");
         Assert.Equal("Canvas/Panel_Help", g.Show("Canvas/Panel_Help"));
         g.Run("key DownArrow", "key DownArrow", "key RightArrow");
         Assert.Contains("Slider 0.55", g.Show(Settings + "/Slider"));
         g.Run("key DownArrow", "key JoystickButton0");
         Assert.Equal("", g.Show("Canvas/Panel_Help"));
         Assert.Equal(0.55f, PlayerPrefs.GetFloat("SOUND"), 3);
+        g.Run("key JoystickButton0", "key UpArrow", "key JoystickButton0", "key DownArrow", "wait 0.5");
+        Assert.Contains("-- scene LoadingScene", g.Run("key JoystickButton0"));
     }
 
     [Fact]

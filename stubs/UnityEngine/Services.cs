@@ -69,11 +69,11 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Input of the current frame, as the host set it; a pressed key is held for that frame.</summary>
+    /// <summary>Input of the current frame, as the host set it; a key is down in the frame it is pressed and held in that and the later frames the host holds it.</summary>
     public static class Input
     {
         public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key); }
-        public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
+        public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key) || Engine.heldKeys.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
         public static Vector3 mousePosition { get { return Engine.mousePosition; } }
         public static int touchCount { get { return Engine.touches.Count; } }
