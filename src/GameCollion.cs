@@ -224,11 +224,11 @@ public class GameCollion : MonoBehaviour
         // 1.58, minus 1 is 0.58, which rounds to "1", and 95 % 60 = 35, so the text reads "1:35".
         if (TimeScript.timer % 60 > 30)
         {
-            timeText.text = Mathf.Clamp(TimeScript.timer / 60 - 1, 0, 10000).ToString("F0") + ":" + miao.ToString("F0");
+            timeText.text = Mathf.Clamp(TimeScript.timer / 60 - 1, 0, 10000).ToString("F0") + ":" + miao.ToString("00");
         }
         else
         {
-            timeText.text = Mathf.Clamp(TimeScript.timer / 60, 0, 10000).ToString("F0") + ":" + miao.ToString("F0");
+            timeText.text = Mathf.Clamp(TimeScript.timer / 60, 0, 10000).ToString("F0") + ":" + miao.ToString("00");
         }
 
         // firstTime lets the end-of-time panel and the quit coroutine fire only once.
@@ -351,13 +351,12 @@ public class GameCollion : MonoBehaviour
         }
         else
         {
-            // While the 4-second hold is active the icon stays on "stop", yet Stop is still
-            // called.
+            // While the 4-second hold is active the icon stays on "stop" and the recording goes on.
             if (isRecCanStop)
             { 
                 button_REC.sprite = beginorstopImages[0];
+                Stop();
             }
-            Stop();
         }
     }
 

@@ -146,6 +146,7 @@ public class ShowMyAlbum : MonoBehaviour
 
                     Debug.Log("jakljdlkjkajdlkjaklsjd........" + path);
                     texture.GetComponent<RawImage>().texture = www.texture;
+                    www.Dispose();
                     texture.transform.SetParent(gride.transform);
                     texture.transform.localPosition = Vector3.zero;
                     texture.transform.localScale = Vector3.one;

@@ -46,6 +46,7 @@ public class TouchScript : MonoBehaviour {
                 // when the touch ends.
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
                 {
+                    beginTagIsModel = false;
                     RaycastHit hit0;
 
                     if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit0, 20000.0f))
@@ -81,7 +82,7 @@ public class TouchScript : MonoBehaviour {
                     }
                     else
                     {
-                        target.Rotate(-target.up * deltaPos.x * 2, Space.Self);
+                        target.Rotate(-target.up * deltaPos.x * 2, Space.World);
                     }
 
                     oldPosition = nowPos;

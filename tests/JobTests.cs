@@ -193,9 +193,9 @@ public class JobTests
 
         g.Run("click " + Right + "/btn_REC");
         Assert.Contains("Image rec_stop", g.Show(Right + "/btn_REC"));
-        Assert.Contains("ShareREC share dialog", g.Run("wait 1", "click " + Right + "/btn_REC"));
+        Assert.DoesNotContain("ShareREC: stopped", g.Run("wait 1", "click " + Right + "/btn_REC"));
         Assert.Contains("Image rec_stop", g.Show(Right + "/btn_REC"));
-        g.Run("wait 4", "click " + Right + "/btn_REC");
+        Assert.Contains("ShareREC share dialog", g.Run("wait 4", "click " + Right + "/btn_REC"));
         Assert.Contains("Image rec_start", g.Show(Right + "/btn_REC"));
     }
 

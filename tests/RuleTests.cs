@@ -49,6 +49,6 @@ public class RuleTests
         Assert.Equal("AR_shengxiao", Application.loadedLevelName);
         Assert.Contains("Text \"8:5", g.Show("Canvas/MainPanel/Buttom/Text"));
         g.Open("AR_jieri");
-        Assert.Contains("Text \"10:0\"", g.Show("Canvas/MainPanel/Buttom/Text"));
+        Assert.Contains("Text \"10:00\"", g.Show("Canvas/MainPanel/Buttom/Text"));
     }
 }

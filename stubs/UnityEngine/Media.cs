@@ -168,7 +168,7 @@ namespace UnityEngine
     }
 
     /// <summary>Reads a file:// URL at once into a texture named by its path.</summary>
-    public class WWW
+    public class WWW : System.IDisposable
     {
         public Texture2D texture { get; private set; }
         public string error { get; private set; }
@@ -179,5 +179,8 @@ namespace UnityEngine
             if (File.Exists(path)) texture = Texture2D.FromPNG(path, File.ReadAllBytes(path));
             else error = "Couldn't open file " + path;
         }
+
+        /// <summary>The file's bytes are not kept, so there is nothing more to release.</summary>
+        public void Dispose() { }
     }
 }
