@@ -347,7 +347,7 @@ public class GameCollion : MonoBehaviour
             isRecCanStop = false;
             button_REC.sprite = beginorstopImages[1];
             ShareREC.StartRecorder();
-            StartCoroutine(RECmaxTime());
+            StartCoroutine("RECmaxTime");
         }
         else
         {
@@ -368,8 +368,11 @@ public class GameCollion : MonoBehaviour
 
     public void Stop()
     {
-        // The handler is set before stopping so that the share dialog opens when the recorder
-        // reports it has stopped.
+        // Any stop ends this recording's 20-second limit and shows the record icon again. The
+        // handler is set before stopping so that the share dialog opens when the recorder reports
+        // it has stopped.
+        StopCoroutine("RECmaxTime");
+        button_REC.sprite = beginorstopImages[0];
         ShareREC.OnRecorderStoppedHandler = new ShareREC.OnRecorderStopped(this.ShowShare);//录制停止后通知我调用ShowShare显示分享按钮
         ShareREC.StopRecorder();
     }

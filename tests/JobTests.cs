@@ -188,7 +188,6 @@ public class JobTests
         Assert.Contains("ShareREC: recording", g.Run("click " + Right + "/btn_REC"));
         Assert.DoesNotContain("ShareREC: stopped", g.Run("wait 19"));
         Assert.Contains("ShareREC share dialog: 魔法涂鸦", g.Run("wait 1.1"));
-        g.Run("click " + Right + "/btn_REC");
         Assert.Contains("Image rec_start", g.Show(Right + "/btn_REC"));
 
         g.Run("click " + Right + "/btn_REC");
@@ -197,6 +196,8 @@ public class JobTests
         Assert.Contains("Image rec_stop", g.Show(Right + "/btn_REC"));
         Assert.Contains("ShareREC share dialog", g.Run("wait 4", "click " + Right + "/btn_REC"));
         Assert.Contains("Image rec_start", g.Show(Right + "/btn_REC"));
+        g.Run("click " + Right + "/btn_REC");
+        Assert.DoesNotContain("ShareREC: stopped", g.Run("wait 19"));
     }
 
     [Fact]

@@ -125,6 +125,15 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+
+        /// <summary>Starts this script's coroutine method by name, so that StopCoroutine can find it.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            var method = GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            return Engine.StartCoroutine(this, (IEnumerator)method.Invoke(this, null), methodName);
+        }
+
+        public void StopCoroutine(string methodName) { Engine.StopCoroutine(this, methodName); }
         public static void print(object message) { Debug.Log(message); }
     }
 
