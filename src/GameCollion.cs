@@ -14,7 +14,7 @@ public class GameCollion : MonoBehaviour
     public GameObject nowModel;
     private AudioSource audioSource;
     private Transform canvas;
-    private Transform mainPanle;
+    private Transform mainPanel;
     private Animation button_Animation;
     private Image button_REC;
     private Image button_Language;
@@ -81,13 +81,13 @@ public class GameCollion : MonoBehaviour
         otherButton = (AudioClip)Resources.Load("OtherButton");
         canvas = GameObject.Find("Canvas").transform;
         timeOver = canvas.Find("TimeOver");
-        mainPanle = canvas.Find("MainPanel");
-        print(mainPanle.gameObject.name);
+        mainPanel = canvas.Find("MainPanel");
+        print(mainPanel.gameObject.name);
         button_Animation = canvas.Find("MainPanel/Right").GetComponent<Animation>();
-        button_REC = mainPanle.Find("Right/btn_REC").GetComponent<Image>();
-        button_Language = mainPanle.Find("Right/btn_Language").GetComponent<Image>();
-        button_Lock = mainPanle.Find("Right/btn_Lock").GetComponent<Image>();
-        timeText = mainPanle.Find("Buttom/Text").GetComponent<Text>();
+        button_REC = mainPanel.Find("Right/btn_REC").GetComponent<Image>();
+        button_Language = mainPanel.Find("Right/btn_Language").GetComponent<Image>();
+        button_Lock = mainPanel.Find("Right/btn_Lock").GetComponent<Image>();
+        timeText = mainPanel.Find("Buttom/Text").GetComponent<Text>();
         Logo = canvas.Find("Logo");
         arCamera = GameObject.Find("ARCamera").transform;//取得AR相机对象
         // Collects only the audio sources that exist now; any created later keep their own volume.
@@ -235,7 +235,7 @@ public class GameCollion : MonoBehaviour
         if (TimeScript.timer <= 0 && firstTime)
         {
             timeOver.gameObject.SetActive(true);
-            StartCoroutine(Quat());
+            StartCoroutine(QuitAfterTimeOver());
             firstTime = false;
         }
         #endregion
@@ -274,7 +274,7 @@ public class GameCollion : MonoBehaviour
 
 
     #region 倒计时结束后退出应用
-    IEnumerator Quat()
+    IEnumerator QuitAfterTimeOver()
     {
         // The one-second wait lets the time-over panel show before the app closes.
         yield return new WaitForSeconds(1);
@@ -305,24 +305,24 @@ public class GameCollion : MonoBehaviour
         audioSourcesForButton.PlayOneShot(otherButton);
         // The menu is hidden and the logo shown so the screenshot holds the logo and not the
         // buttons.
-        mainPanle.gameObject.SetActive(false);
+        mainPanel.gameObject.SetActive(false);
 
         //保存图片到本地
         StartCoroutine(ScreenshotManager.Save("MyScreenshot", "魔法涂鸦", true));
 
 
         // Brings the UI back after the end of the frame, once the frame has been drawn.
-        StartCoroutine(WaitCanves());
+        StartCoroutine(WaitForScreenshot());
     }
     #region 等待截图完成
     /// <summary>
     /// 等待截图完成
     /// </summary>
-    public IEnumerator WaitCanves()
+    public IEnumerator WaitForScreenshot()
     {
         yield return new WaitForEndOfFrame();
         Logo.gameObject.SetActive(false);
-        mainPanle.gameObject.SetActive(true);
+        mainPanel.gameObject.SetActive(true);
     }
     #endregion
     #endregion
@@ -527,20 +527,20 @@ public class GameCollion : MonoBehaviour
     }
     #endregion
     #region 防止第一次识别卡顿的现象
-    void ABC()
+    void PreventFirstRecognitionLag()
     {
         CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_BACK);
         CameraDevice.Instance.Start();
-        StartCoroutine(des());
+        StartCoroutine(DestroyModels());
 
     }
 
-    IEnumerator des()
+    IEnumerator DestroyModels()
     {
         yield return new WaitForSeconds(2);
         // Removes every object tagged "Model" two seconds after the camera restarts.
-        GameObject[] go1 = GameObject.FindGameObjectsWithTag("Model");
-        foreach (GameObject item in go1)
+        GameObject[] models = GameObject.FindGameObjectsWithTag("Model");
+        foreach (GameObject item in models)
         {
             Destroy(item);
         }

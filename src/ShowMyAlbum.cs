@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class ShowMyAlbum : MonoBehaviour
 {
-    private GameObject gride;//布局管理
+    private GameObject grid;//布局管理
 
     //调整显示区域
     public Transform Observe;//观察一个位置
@@ -25,7 +25,7 @@ public class ShowMyAlbum : MonoBehaviour
     {
         // Found in Awake so LoadTexture, started from Start, already has it; with no object named
         // Grid nothing loads.
-        gride = GameObject.Find("Grid");
+        grid = GameObject.Find("Grid");
     }
 
     // Use this for initialization
@@ -113,7 +113,7 @@ public class ShowMyAlbum : MonoBehaviour
 
     IEnumerator LoadTexture()
     {
-        if (gride != null)
+        if (grid != null)
         {
             // Keys run from ScreenshotManager.ScreenShotNumber down to 1, so higher keys enter the
             // grid first; missing keys are skipped.
@@ -135,21 +135,21 @@ public class ShowMyAlbum : MonoBehaviour
                     // frames.
                     yield return www;
 
-                    GameObject texture = Instantiate(Resources.Load("ScreenTex")) as GameObject;
+                    GameObject picture = Instantiate(Resources.Load("ScreenTex")) as GameObject;
 
-                    ScreenTexList.Add(texture.GetComponent<ScreenTex>());//添加到链表中储存
-                    ScreenTex temp = texture.GetComponent<ScreenTex>();
+                    ScreenTexList.Add(picture.GetComponent<ScreenTex>());//添加到链表中储存
+                    ScreenTex screenTex = picture.GetComponent<ScreenTex>();
                     // Set before the new ScreenTex runs Start, which reads its path back from this
                     // same key.
-                    temp.texPath = path;
-                    temp.prefbsKey = i;
+                    screenTex.texPath = path;
+                    screenTex.prefbsKey = i;
 
                     Debug.Log("jakljdlkjkajdlkjaklsjd........" + path);
-                    texture.GetComponent<RawImage>().texture = www.texture;
+                    picture.GetComponent<RawImage>().texture = www.texture;
                     www.Dispose();
-                    texture.transform.SetParent(gride.transform);
-                    texture.transform.localPosition = Vector3.zero;
-                    texture.transform.localScale = Vector3.one;
+                    picture.transform.SetParent(grid.transform);
+                    picture.transform.localPosition = Vector3.zero;
+                    picture.transform.localScale = Vector3.one;
                 }
             }
         }
