@@ -63,8 +63,8 @@ public class GameCollion : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // A negative sleep timeout keeps the screen awake while the camera is in use.
-        Screen.sleepTimeout = -1;
+        // The screen stays awake while the camera is in use.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Awake stopped and deinitialised the camera, so it is reopened here on the back lens; if
         // Start reports failure, Update keeps retrying.
         CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_BACK);
@@ -96,7 +96,7 @@ public class GameCollion : MonoBehaviour
         {
             // Applies the "SOUND" value saved by the settings screen, which defaults it to 0.5 on
             // first launch.
-            item.volume = PlayerPrefs.GetFloat("SOUND");
+            item.volume = PlayerPrefs.GetFloat(GameV.soundKey);
         }
     }
 
@@ -331,7 +331,7 @@ public class GameCollion : MonoBehaviour
     public void ToPhotoMaker()
     {
         audioSourcesForButton.PlayOneShot(otherButton);
-        Application.LoadLevel("xiangceScene");
+        Application.LoadLevel(GameV.xiangce_Scene);
     }
     #endregion
 

@@ -76,6 +76,6 @@ public class HelpScripts : MonoBehaviour
     public void Back()
     {
         audioSource.PlayOneShot(otherButton);
-        Application.LoadLevel("StartScene");
+        Application.LoadLevel(GameV.start_Scene);
     }
 }

@@ -61,9 +61,9 @@ public class StartSceneC : MonoBehaviour {
         //获得所有播放声音的Audio
         audioSources = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
         //将保存过的音效value赋值给滑动器模型
-        soundSlider.value = PlayerPrefs.GetFloat("SOUND");
+        soundSlider.value = PlayerPrefs.GetFloat(GameV.soundKey);
         //将保存过的时间赋值给默认时间文本
-        timeText.text = PlayerPrefs.GetFloat("TIME").ToString();
+        timeText.text = PlayerPrefs.GetFloat(GameV.timekey).ToString();
         //通过名字获得具体物体的Audio
         foreach (AudioSource source in audioSources)
         {
@@ -173,17 +173,17 @@ public class StartSceneC : MonoBehaviour {
         // Any text other than 10, 20 or 30 keeps the previously saved time.
         if(this.timeText.text == 10 + "")
         {
-            PlayerPrefs.SetFloat("TIME",10);
+            PlayerPrefs.SetFloat(GameV.timekey,10);
         }
         else if(this.timeText.text == 20 + "")
         {
-            PlayerPrefs.SetFloat("TIME", 20);
+            PlayerPrefs.SetFloat(GameV.timekey, 20);
         }
         else if (this.timeText.text == 30 + "")
         {
-            PlayerPrefs.SetFloat("TIME", 30);
+            PlayerPrefs.SetFloat(GameV.timekey, 30);
         }
-        PlayerPrefs.SetFloat("SOUND", soundSlider.value);
+        PlayerPrefs.SetFloat(GameV.soundKey, soundSlider.value);
     }
     #endregion
     #region 取消修改时间

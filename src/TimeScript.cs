@@ -14,7 +14,7 @@ public class TimeScript : MonoBehaviour
         {
             // TIME is stored in minutes, so 5 gives 300 seconds. It is only read while timer is
             // zero.
-            timer = PlayerPrefs.GetFloat("TIME") * 60;
+            timer = PlayerPrefs.GetFloat(GameV.timekey) * 60;
         }
 
         DontDestroyOnLoad(gameObject);//保证当前Object在场景切换时，不被销毁
@@ -24,10 +24,10 @@ public class TimeScript : MonoBehaviour
     void Update()
     {
         // Once time is up, any scene other than the five AR scenes is replaced by AR_jiaotong.
-        if (timer <= 0 && Application.loadedLevelName != "AR_jiaotong" && Application.loadedLevelName != "AR_jieri" && Application.loadedLevelName != "AR_lifangti" && Application.loadedLevelName != "AR_shengxiao" && Application.loadedLevelName != "AR_zhiye")
+        if (timer <= 0 && Application.loadedLevelName != GameV.ar_jiaotong && Application.loadedLevelName != GameV.ar_jieri && Application.loadedLevelName != GameV.ar_lifangti && Application.loadedLevelName != GameV.ar_shengxiao && Application.loadedLevelName != GameV.ar_zhiye)
         {
             Debug.Log("&&&&&&&&&");
-            Application.LoadLevel("AR_jiaotong");
+            Application.LoadLevel(GameV.ar_jiaotong);
         }
 
         if (timer > 0)

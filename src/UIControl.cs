@@ -36,7 +36,7 @@ public class UIControl : MonoBehaviour
         audioSource.PlayOneShot(otherButton);
 
         // Loads by name, so LoadingScene must be in the build settings.
-        Application.LoadLevel("LoadingScene");
+        Application.LoadLevel(GameV.load_Scene);
     }
 
     /// <summary>

@@ -46,6 +46,11 @@ namespace UnityEngine
         public static float time { get { return (float)now; } }
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Screen
     {
         static ScreenOrientation current;
