@@ -20,8 +20,6 @@ public class UGUIRayCast : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-
-        IPointerOverUI tools = new IPointerOverUI();
     }
 
     /// <summary>
